@@ -1,0 +1,20 @@
+using System.Windows.Controls;
+using System.Windows.Navigation;
+
+namespace SL3Demo
+{
+    public partial class AboutPage : Page
+    {
+        public AboutPage()
+        {
+            InitializeComponent();
+        }
+
+        /// <summary>
+        /// Nothing is done on arrival at this page.
+        /// </summary>
+        protected override void OnNavigatedTo(NavigationEventArgs e)
+        {
+        }
+    }
+}

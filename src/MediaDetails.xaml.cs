@@ -1,0 +1,26 @@
+using System.Windows;
+using System.Windows.Controls;
+
+namespace SL3Demo
+{
+    public partial class MediaDetails : ChildWindow
+    {
+        public MediaDetails()
+        {
+            InitializeComponent();
+        }
+
+        private void OKButton_Click(object sender, RoutedEventArgs e)
+        {
+            // Setting DialogResult closes the dialog as accepted.
+            DialogResult = true;
+        }
+
+        private void CancelButton_Click(object sender, RoutedEventArgs e)
+        {
+            // Closes the dialog as cancelled.
+            DialogResult = false;
+        }
+    }
+
+}
