@@ -9,6 +9,8 @@ namespace SL3Demo
 {
     public partial class MainPage : UserControl
     {
+        internal Frame Frame;
+
         public MainPage()
         {
             InitializeComponent();

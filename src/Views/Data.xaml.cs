@@ -11,6 +11,7 @@ namespace SL3Demo.Views
 {
     public partial class Data : Page
     {
+        internal DataGrid myGrid;
         MediaCollection _myMedia = new MediaCollection();
         public Data()
         {

@@ -10,6 +10,9 @@ namespace SL3Demo.Views
 {
     public partial class Media : Page
     {
+        internal MediaElement me;
+        internal StackPanel myThumbs;
+
         public Media()
         {
             InitializeComponent();
