@@ -5,6 +5,10 @@ namespace SL3Demo
 {
     public partial class MediaDetails : ChildWindow
     {
+        internal TextBox txtTitle;
+        internal TextBox txtDescription;
+        internal TextBox txtURL;
+
         public MediaDetails()
         {
             InitializeComponent();

@@ -40,6 +40,17 @@ namespace SL3Demo.Tests
         }
 
         [Fact]
+        public void AddDialogAddsARowOnOkOnly()
+        {
+            Assert.Equal(7, Run("Data", "Add", "Cancel").Count(l => l.Contains(" | ")));
+            Run("Data", "Add");
+            ((TextBox)Plugin.Find("txtTitle")).Text = "Sunset";
+            var rows = Click("OK").Where(l => l.Contains(" | ")).ToArray();
+            Assert.Equal(8, rows.Length);
+            Assert.StartsWith("  Sunset |", rows[7]);
+        }
+
+        [Fact]
         public void ThumbnailTakesTheVideosNaturalSize()
         {
             Run("Media");

@@ -28,9 +28,7 @@ namespace SL3Demo.Views
             // Page_Loaded can fire again for the same page, and each call appends the seven
             // entries again, giving duplicate rows.
             GetData();
-            // The grid is bound to a copy made by ToList, so later changes to _myMedia do not
-            // reach the grid.
-            this.myGrid.ItemsSource = _myMedia.ToList<MediaInfo>();
+            this.myGrid.ItemsSource = _myMedia;
         }
         private void GetData()//Add sample data to the collection
         {
@@ -47,8 +45,12 @@ namespace SL3Demo.Views
 
         private void btnAdd_Click(object sender, RoutedEventArgs e)
         {
-            // The dialog's result is not read, so nothing is added to the grid.
             MediaDetails d = new MediaDetails();
+            d.Closed += (s, args) =>
+            {
+                if (d.DialogResult == true)
+                    _myMedia.Add(new MediaInfo { Title = d.txtTitle.Text, Description = d.txtDescription.Text, Created = DateTime.Now, URL = d.txtURL.Text });
+            };
             d.Show();
         }
     }
