@@ -3,6 +3,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Ink;
 using System.Windows.Media.Animation;
+using System.Windows.Navigation;
 
 
 namespace SL3Demo
@@ -23,6 +24,13 @@ namespace SL3Demo
             // throws here.
             string path = b.Tag.ToString();
             Frame.Navigate(new Uri(path, UriKind.Relative));
+        }
+
+        private void Frame_NavigationFailed(object sender, NavigationFailedEventArgs e)
+        {
+            e.Handled = true;
+            ChildWindow errorWindow = new ErrorWindow(e.Exception, e.Uri);
+            errorWindow.Show();
         }
 
         private void Button_Click(object sender, RoutedEventArgs e)

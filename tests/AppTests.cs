@@ -80,5 +80,13 @@ namespace SL3Demo.Tests
             Assert.DoesNotContain("ErrorWindow", screen);
             Assert.Contains("AboutPage", screen);
         }
+
+        [Fact]
+        public void MissingPageShowsPageNotFound()
+        {
+            Run();
+            Plugin.Find("Data").Tag = "/Missing.xaml";
+            Assert.Contains("  Page not found: \"/Missing.xaml\"", Click("Data"));
+        }
     }
 }

@@ -141,6 +141,8 @@ namespace System.Windows
         {
             var assembly = Application.Current.GetType().Assembly;
             var stream = assembly.GetManifestResourceStream(path.OriginalString);
+            if (stream == null)
+                return null;
             return Activator.CreateInstance(assembly.GetType((string)XElement.Load(stream).Attribute(X + "Class")));
         }
 
@@ -256,9 +258,19 @@ namespace System.Windows.Controls
             set { Navigate(value); }
         }
 
+        public event EventHandler<NavigationFailedEventArgs> NavigationFailed;
+
         public void Navigate(Uri source)
         {
             var page = (Page)Xaml.Create(source);
+            if (page == null)
+            {
+                var args = new NavigationFailedEventArgs { Uri = source, Exception = new InvalidOperationException("No page at " + source) };
+                NavigationFailed?.Invoke(this, args);
+                if (!args.Handled)
+                    throw args.Exception;
+                return;
+            }
             Content = page;
             page.OnNavigatedTo(new NavigationEventArgs());
             page.OnLoaded();
@@ -340,6 +352,13 @@ namespace System.Windows.Navigation
 {
     public class NavigationEventArgs : EventArgs
     {
+    }
+
+    public class NavigationFailedEventArgs : EventArgs
+    {
+        public Uri Uri { get; internal set; }
+        public Exception Exception { get; internal set; }
+        public bool Handled { get; set; }
     }
 }
 
