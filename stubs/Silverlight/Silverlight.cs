@@ -129,21 +129,26 @@ namespace System.Windows
         static readonly XNamespace X = "http://schemas.microsoft.com/winfx/2006/xaml";
         const BindingFlags Members = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
 
+        static Dictionary<string, XElement> views;
+
+        static Dictionary<string, XElement> Views(Assembly assembly)
+        {
+            return views ??= assembly.GetManifestResourceNames().ToDictionary(n => n, n => XElement.Load(assembly.GetManifestResourceStream(n)));
+        }
+
         internal static void Load(object owner)
         {
-            var assembly = owner.GetType().Assembly;
-            var root = assembly.GetManifestResourceNames().Select(n => XElement.Load(assembly.GetManifestResourceStream(n)))
-                .First(e => (string)e.Attribute(X + "Class") == owner.GetType().FullName);
+            var root = Views(owner.GetType().Assembly).Values.First(e => (string)e.Attribute(X + "Class") == owner.GetType().FullName);
             Fill(owner, owner, root);
         }
 
         internal static object Create(Uri path)
         {
             var assembly = Application.Current.GetType().Assembly;
-            var stream = assembly.GetManifestResourceStream(path.OriginalString);
-            if (stream == null)
+            var root = Views(assembly).GetValueOrDefault(path.OriginalString);
+            if (root == null)
                 return null;
-            return Activator.CreateInstance(assembly.GetType((string)XElement.Load(stream).Attribute(X + "Class")));
+            return Activator.CreateInstance(assembly.GetType((string)root.Attribute(X + "Class")));
         }
 
         static void Fill(object owner, object element, XElement xml)
