@@ -26,14 +26,14 @@ namespace SL3Demo.Views
         {
             // The bitmap takes the video's natural size so the frame is captured at full
             // resolution.
-            WriteableBitmap WriteableBitmap = new WriteableBitmap(me.NaturalVideoWidth, me.NaturalVideoHeight, PixelFormats.Bgr32);
+            WriteableBitmap bitmap = new WriteableBitmap(me.NaturalVideoWidth, me.NaturalVideoHeight, PixelFormats.Bgr32);
             // An empty transform renders the current frame unscaled at the origin.
-            WriteableBitmap.Render((UIElement)me, new MatrixTransform());
+            bitmap.Render(me, new MatrixTransform());
             Image image = new Image();
             // Only the height is set, so the thumbnail keeps the frame's aspect ratio.
             image.Height = 75;
             image.Margin = new Thickness(10);
-            image.Source = WriteableBitmap;
+            image.Source = bitmap;
             this.myThumbs.Children.Add(image);
         }
     }
